@@ -1,11 +1,5 @@
-using System.Xml.Serialization;
-
 namespace VaultClientNetLib.DragnetService {
-    using System.Web.Services;
-    using System.ComponentModel;
     using System.Web.Services.Protocols;
-    using System;
-    using System.Xml.Serialization;
     
     
     /// <summary>
