@@ -96,5 +96,3 @@ namespace VaultClientNetLib.DragnetService {
         public AccessType ItemAccessType;
     }
 }
-
-#pragma warning restore 1591
